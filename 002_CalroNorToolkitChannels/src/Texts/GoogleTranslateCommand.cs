@@ -1,0 +1,15 @@
+using System.Collections.Generic;
+
+namespace CalroNor.Toolkit.Channels.Texts;
+
+/// <summary>
+/// Carries the two language codes and the text lines to translate.
+/// </summary>
+public class GoogleTranslateCommand : CommandBase<GoogleTranslateCommandResult>
+{
+    public string From { get; set; }
+
+    public string To { get; set; }
+
+    public List<string> Lines { get; set; }
+}
