@@ -13,3 +13,11 @@ public class GoogleTranslateCommand : CommandBase<GoogleTranslateCommandResult>
 
     public List<string> Lines { get; set; }
 }
+
+public class GoogleTranslateCommandResult
+{
+    /// <summary>
+    /// The translated lines, in the order of the command's Lines.
+    /// </summary>
+    public List<string> Lines { get; set; } = [];
+}
