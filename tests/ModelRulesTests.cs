@@ -37,7 +37,7 @@ public class ModelRulesTests
     [Fact]
     public void ListFlowInput_LeavesOutTheFiltersThatAreNotSet()
     {
-        var input = new ListFlowInput { BkId = 1, Comment = "  ", AmountStart = 5m };
+        var input = new ListFlowInput { BkId = 1, StartTime = DateTime.Today, EndTime = DateTime.Now, Comment = "  ", AmountStart = 5m };
         input.RecordTypes.Add(RecordType.Outgo);
 
         var payload = (IDictionary<string, object>)input.ToPayload();
