@@ -12,7 +12,7 @@ public class BrandDatabaseStandIn : HttpMessageHandler
     /// <summary>
     /// The record fields whose values are counted when facets are asked for.
     /// </summary>
-    public static readonly string[] FacetNames = ["office", "status", "niceClass", "applicantCountryCode", "kind", "markFeature"];
+    private static readonly string[] FacetNames = ["office", "status", "niceClass", "applicantCountryCode", "kind", "markFeature"];
 
     public List<JObject> Records { get; } = [];
 
