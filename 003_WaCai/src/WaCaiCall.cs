@@ -323,7 +323,7 @@ namespace WaCai
         /// </summary>
         public async Task<WaCaiResult<List<Bank>>> GetBanks()
         {
-            string url = $"https://www.wacai.com/setting/account_bankList.action";
+            string url = "https://www.wacai.com/setting/account_bankList.action";
 
             using var request = new HttpRequestMessage(HttpMethod.Get, url);
 
